@@ -96,7 +96,7 @@ namespace UnityEngine
         void Resume(IEnumerator routine)
         {
             if (!running.Contains(routine)) return;
-            if (routine.MoveNext() && running.Contains(routine))
+            if (routine.MoveNext())
                 Engine.Schedule((routine.Current as WaitForSeconds)?.seconds ?? 0, () => Resume(routine));
             else
                 running.Remove(routine);
