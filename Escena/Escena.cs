@@ -77,7 +77,7 @@ public class Escena
     {
         string[] partes = linea.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         bool hecho = false;
-        if (partes.Length == 2 && partes[0] == "espera" && float.TryParse(partes[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float segundos))
+        if (partes.Length == 2 && partes[0] == "espera" && float.TryParse(partes[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float segundos) && segundos >= 0)
         {
             Engine.Advance(segundos);
             hecho = true;
