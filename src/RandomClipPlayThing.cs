@@ -22,8 +22,8 @@ public class RandomClipPlayThing : MonoBehaviour {
 
         int n = Random.Range(0, clips.Length);
 
-        // Each call adds its own AudioSource so clips can overlap. Destroying it after the clip's
-        // length keeps the sources from piling up on this object.
+        // Each call adds its own AudioSource so clips can overlap. Destroying it once the clip has
+        // played at its pitch keeps the sources from piling up on this object.
         AudioSource source = gameObject.AddComponent<AudioSource>();
 
         source.clip = clips[n];
@@ -33,7 +33,7 @@ public class RandomClipPlayThing : MonoBehaviour {
 
         source.Play();
 
-        Destroy(source, clips[n].length);
+        Destroy(source, clips[n].length / source.pitch);
 
     }
 

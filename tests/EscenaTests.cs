@@ -116,9 +116,9 @@ public class EscenaTests
         Assert.Contains(source.clip, sonido.clips);
         Assert.Equal(0.8f, source.volume);
         Assert.InRange(source.pitch, 0.95f, 1.05f);
-        Pulsa(escena, "espera " + (source.clip.length / 2).ToString(CultureInfo.InvariantCulture));
+        Pulsa(escena, "espera " + (source.clip.length / source.pitch / 2).ToString(CultureInfo.InvariantCulture));
         Assert.Single(escena.Busca("Juego").GetComponents<AudioSource>());
-        Pulsa(escena, "espera " + (source.clip.length / 2).ToString(CultureInfo.InvariantCulture));
+        Pulsa(escena, "espera " + (source.clip.length / source.pitch / 2).ToString(CultureInfo.InvariantCulture));
         Assert.Empty(escena.Busca("Juego").GetComponents<AudioSource>());
     }
 
