@@ -6,7 +6,7 @@ public class RandomCanvas : MonoBehaviour {
 
     public GameObject[] CV;
 
-    GameObject pepinillos;
+    GameObject canvasElegido;
 
 	/// <summary>
 	/// Integer Random.Range excludes its maximum, so n runs from 0 to CV.Length-1. Only activates;
@@ -15,9 +15,9 @@ public class RandomCanvas : MonoBehaviour {
 	public void RandomCV () {
 
         int n = Random.Range(0,CV.Length);
-        pepinillos = CV[n];
+        canvasElegido = CV[n];
 
-        pepinillos.SetActive(true);
+        canvasElegido.SetActive(true);
 
     
     }
