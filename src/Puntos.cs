@@ -22,7 +22,7 @@ public class Puntos : MonoBehaviour
     /// </summary>
     public void GanarPunto()
     {
-        puntos += +1;
+        puntos += 1;
 
         textoPuntos.text = "Aciertos:        " + puntos.ToString()+ "/3";
 
@@ -109,10 +109,9 @@ public class Puntos : MonoBehaviour
     /// </summary>
     public void Reseteando()
     {
-        int count = 0;
-        puntos = count;
+        puntos = 0;
 
-        textoPuntos.text = "Aciertos:        " + count + "/3";
+        textoPuntos.text = "Aciertos:        " + puntos + "/3";
 
         Img00.gameObject.SetActive(true);
         Img01.gameObject.SetActive(false);
